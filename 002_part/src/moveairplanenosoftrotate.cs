@@ -1,7 +1,7 @@
 [System.Serializable]
 public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
     public static int triggered;
-    public int gameover;
+    public static int gameover;
     public float speed;
     public int rotationx;
     public int rotationy;
@@ -9,26 +9,26 @@ public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
     public float positionx;
     public float positiony;
     public float positionz;
-    public float horInput;
-    public float verInput;
-    public float accInput;
-    public float brakeInput;
+    public static float horInput;
+    public static float verInput;
+    public static float accInput;
+    public static float brakeInput;
     public float uplift;
     public float airplaneangley;
     static moveairplanenosoftrotate() {
     }
     public virtual void Start() {
-        this.horInput = (float)(0);
-        this.verInput = (float)(0);
-        this.accInput = (float)(0);
-        this.brakeInput = (float)(0);
+        global::moveairplanenosoftrotate.horInput = (float)(0);
+        global::moveairplanenosoftrotate.verInput = (float)(0);
+        global::moveairplanenosoftrotate.accInput = (float)(0);
+        global::moveairplanenosoftrotate.brakeInput = (float)(0);
         this.speed = (float)(725);
     }
     public virtual void Update() {
         this.airplaneangley = this.transform.eulerAngles.y;
         // The keyboard branch runs only off Android; on Android, or once gameover is nonzero, the
         // else branch reads the horInput/verInput/accInput/brakeInput fields instead.
-        if ((this.gameover == 0 && !(UnityEngine.Application.platform == global::UnityEngine.RuntimePlatform.Android))) {
+        if ((global::moveairplanenosoftrotate.gameover == 0 && !(UnityEngine.Application.platform == global::UnityEngine.RuntimePlatform.Android))) {
             // Pitch control works only above speed 595 and in the air.
             if ((!(this.speed <= 595) && global::groundtrigger.triggered == 0)) {
                 // At or above a height of 215, only non-negative pitch input is applied; negative
@@ -129,23 +129,23 @@ public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
                 if ((!(this.transform.position.y >= 215))) {
                     // This mirrors the keyboard branch, using verInput in place of the Vertical
                     // axis.
-                    this.transform.Rotate(((this.verInput * UnityEngine.Time.deltaTime) * 100), (float)(0), (float)(0));
+                    this.transform.Rotate(((global::moveairplanenosoftrotate.verInput * UnityEngine.Time.deltaTime) * 100), (float)(0), (float)(0));
                 } else {
-                    if ((!(this.verInput < 0))) {
-                        this.transform.Rotate(((this.verInput * UnityEngine.Time.deltaTime) * 100), (float)(0), (float)(0));
+                    if ((!(global::moveairplanenosoftrotate.verInput < 0))) {
+                        this.transform.Rotate(((global::moveairplanenosoftrotate.verInput * UnityEngine.Time.deltaTime) * 100), (float)(0), (float)(0));
                     } else {
                         this.transform.Rotate(((0 * UnityEngine.Time.deltaTime) * 100), (float)(0), (float)(0));
                     }
                 }
             }
-            this.transform.Rotate((float)(0), ((this.horInput * UnityEngine.Time.deltaTime) * 100), (float)(0), global::UnityEngine.Space.World);
+            this.transform.Rotate((float)(0), ((global::moveairplanenosoftrotate.horInput * UnityEngine.Time.deltaTime) * 100), (float)(0), global::UnityEngine.Space.World);
             if ((global::groundtrigger.triggered == 0)) {
-                this.transform.Rotate((float)(0), (float)(0), (((this.horInput * UnityEngine.Time.deltaTime) * 50) * (float)(-1)));
+                this.transform.Rotate((float)(0), (float)(0), (((global::moveairplanenosoftrotate.horInput * UnityEngine.Time.deltaTime) * 50) * (float)(-1)));
             }
-            if ((!(this.horInput >= 0) && (this.rotationz > 45 && this.rotationz < 90))) {
+            if ((!(global::moveairplanenosoftrotate.horInput >= 0) && (this.rotationz > 45 && this.rotationz < 90))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(-50)));
             }
-            if ((!(this.horInput <= 0) && (this.rotationz < 315 && this.rotationz > 270))) {
+            if ((!(global::moveairplanenosoftrotate.horInput <= 0) && (this.rotationz < 315 && this.rotationz > 270))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(50)));
             }
             this.transform.Translate((float)(0), (float)(0), ((this.speed / 20) * UnityEngine.Time.deltaTime));
@@ -157,22 +157,22 @@ public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
             this.positionz = this.transform.position.z;
             // Without key state, releasing is detected as horInput being exactly zero, so callers
             // must reset the field to 0.
-            if ((this.rotationz > 0 && (this.rotationz < 90 && (this.horInput == 0)))) {
+            if ((this.rotationz > 0 && (this.rotationz < 90 && (global::moveairplanenosoftrotate.horInput == 0)))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(-50)));
             }
-            if ((this.rotationz > 0 && (this.rotationz > 270 && (this.horInput == 0)))) {
+            if ((this.rotationz > 0 && (this.rotationz > 270 && (global::moveairplanenosoftrotate.horInput == 0)))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(50)));
             }
-            if ((this.rotationz > 180 && (this.rotationz < 270 && (this.horInput == 0)))) {
+            if ((this.rotationz > 180 && (this.rotationz < 270 && (global::moveairplanenosoftrotate.horInput == 0)))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(-50)));
             }
-            if ((this.rotationz < 180 && (this.rotationz > 90 && (this.horInput == 0)))) {
+            if ((this.rotationz < 180 && (this.rotationz > 90 && (global::moveairplanenosoftrotate.horInput == 0)))) {
                 this.transform.Rotate((float)(0), (float)(0), (UnityEngine.Time.deltaTime * (float)(50)));
             }
-            if ((this.rotationx > 0 && (this.rotationx < 180 && (this.verInput == 0)))) {
+            if ((this.rotationx > 0 && (this.rotationx < 180 && (global::moveairplanenosoftrotate.verInput == 0)))) {
                 this.transform.Rotate((UnityEngine.Time.deltaTime * (float)(-50)), (float)(0), (float)(0));
             }
-            if ((this.rotationx > 0 && (this.rotationx > 180 && (this.verInput == 0)))) {
+            if ((this.rotationx > 0 && (this.rotationx > 180 && (global::moveairplanenosoftrotate.verInput == 0)))) {
                 this.transform.Rotate((UnityEngine.Time.deltaTime * (float)(50)), (float)(0), (float)(0));
             }
             if ((global::groundtrigger.triggered == 1 && !(this.speed >= 800))) {
@@ -181,20 +181,20 @@ public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
                 this.speed += (UnityEngine.Time.deltaTime * (float)(240));
             }
             // Braking is applied only when brakeInput is exactly 1.
-            if ((global::groundtrigger.triggered == 1 && (this.brakeInput == 1 && !(this.speed <= 0)))) {
+            if ((global::groundtrigger.triggered == 1 && (global::moveairplanenosoftrotate.brakeInput == 1 && !(this.speed <= 0)))) {
                 this.speed -= (UnityEngine.Time.deltaTime * (float)(240));
             }
             if ((global::groundtrigger.triggered == 0 && !(this.speed >= 800))) {
                 this.speed += (UnityEngine.Time.deltaTime * (float)(240));
             }
-            if ((global::groundtrigger.triggered == 0 && (this.brakeInput == 1 && !(this.speed <= 600)))) {
+            if ((global::groundtrigger.triggered == 0 && (global::moveairplanenosoftrotate.brakeInput == 1 && !(this.speed <= 600)))) {
                 this.speed -= (UnityEngine.Time.deltaTime * (float)(240));
             }
             // Drift toward 700 happens only when accInput and brakeInput are both exactly 0.
-            if ((this.accInput == 0 && (this.brakeInput == 0 && (!(this.speed <= 595) && !(this.speed >= 700))))) {
+            if ((global::moveairplanenosoftrotate.accInput == 0 && (global::moveairplanenosoftrotate.brakeInput == 0 && (!(this.speed <= 595) && !(this.speed >= 700))))) {
                 this.speed += (UnityEngine.Time.deltaTime * (float)(240));
             }
-            if ((this.accInput == 0 && (this.brakeInput == 0 && (!(this.speed <= 595) && !(this.speed <= 700))))) {
+            if ((global::moveairplanenosoftrotate.accInput == 0 && (global::moveairplanenosoftrotate.brakeInput == 0 && (!(this.speed <= 595) && !(this.speed <= 700))))) {
                 this.speed -= (UnityEngine.Time.deltaTime * (float)(240));
             }
             this.transform.Translate((float)(0), (this.uplift * (UnityEngine.Time.deltaTime / (float)(10))), (float)(0));
