@@ -59,10 +59,8 @@ static class Program {
 				Contact(words, "OnCollisionEnter", (a, b) => new Collision { gameObject = b, relativeVelocity = new Vector3(0, 0, speed) });
 				break;
 			case "enter":
-				Contact(words, "OnTriggerEnter", (a, b) => b.GetComponent<Collider>() ?? b.AddComponent<Collider>());
-				break;
 			case "exit":
-				Contact(words, "OnTriggerExit", (a, b) => b.GetComponent<Collider>() ?? b.AddComponent<Collider>());
+				Contact(words, words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", (a, b) => b.GetComponent<Collider>() ?? b.AddComponent<Collider>());
 				break;
 			case "show":
 				Show();

@@ -11,6 +11,7 @@ using Xunit;
 /// </summary>
 public class GameTests {
 	const string Menu = "frames 102; ";
+	const string Garage = Menu + "click mainmenu grage; frames 2; ";
 	const string Hud = Menu + "click mainmenu levelSelectBtn 1; frames 2; click gameManager gameStart; frames 1; ";
 	const string Flying = Hud + "click playercar0 carSwitch; frames 2; ";
 	const string HelisDown = Hud + "key LeftShift; frames 1; collide missile(Clone) heli1; key LeftShift; frames 1; collide missile(Clone) heli2; ";
@@ -99,7 +100,7 @@ public class GameTests {
 
 	[Fact]
 	public void GarageSavesTheSelectedVehicleAndGoesBack() {
-		string[] shows = Shows(Run(Menu + "click mainmenu grage; frames 2; click garage rightButton; show; click garage click_on_select; click garage back; frames 1; show"));
+		string[] shows = Shows(Run(Garage + "click garage rightButton; show; click garage click_on_select; click garage back; frames 1; show"));
 		Assert.Contains("  vehicle1 ", shows[0]);
 		Assert.DoesNotContain("  vehicle0 ", shows[0]);
 		Assert.StartsWith("scene 1,", shows[1]);
@@ -108,7 +109,7 @@ public class GameTests {
 
 	[Fact]
 	public void GaragePreviewsWrapAtBothEnds() {
-		string[] shows = Shows(Run(Menu + "click mainmenu grage; frames 2; click garage leftButton; show; click garage rightButton; show"));
+		string[] shows = Shows(Run(Garage + "click garage leftButton; show; click garage rightButton; show"));
 		Assert.Contains("  vehicle2 ", shows[0]);
 		Assert.Contains("  vehicle0 ", shows[1]);
 		Assert.All(shows, s => Assert.Equal(1, Regex.Matches(s, "  vehicle").Count));
@@ -116,7 +117,7 @@ public class GameTests {
 
 	[Fact]
 	public void LevelStartsWithTheSavedVehicleAndItsMission() {
-		string[] shows = Shows(Run(Menu + "click mainmenu grage; frames 2; click garage leftButton; click garage click_on_select; click garage back; frames 2; click mainmenu levelSelectBtn 1; frames 2; show; click gameManager gameStart; frames 1; show"));
+		string[] shows = Shows(Run(Garage + "click garage leftButton; click garage click_on_select; click garage back; frames 2; click mainmenu levelSelectBtn 1; frames 2; show; click gameManager gameStart; frames 1; show"));
 		Assert.Contains("  playercar2 ", shows[0]);
 		Assert.DoesNotContain("  playercar0 ", shows[0]);
 		Assert.Contains("  level1 ", shows[0]);
