@@ -65,10 +65,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void MainMenuLocksEveryLevelPastTheClearedOnes() {
+	public void MainMenuLocksEveryLevelPastTheNextOneToPlay() {
+		string fresh = Shows(Run(Menu + "click mainmenu play; show"))[0];
+		Assert.DoesNotContain("  levelLock1 ", fresh);
+		Assert.Contains("  levelLock2 ", fresh);
 		string show = Shows(Run(HelisDown + "enter playercar0 park; frames 1; click gameManager mainmenuShow; frames 2; click mainmenu play; show"))[0];
-		Assert.DoesNotContain("  levelLock1 ", show);
-		Assert.Contains("  levelLock2 ", show);
+		Assert.DoesNotContain("  levelLock2 ", show);
+		Assert.Contains("  levelLock3 ", show);
 		Assert.Contains("  levelLock8 ", show);
 	}
 
@@ -142,6 +145,9 @@ public class GameTests {
 	public void DialogsRestartGoToTheNextLevelAndTheMainMenu() {
 		InOrder(Run(Hud + "click gameManager restart; frames 2; click gameManager next; frames 2; click gameManager mainmenuShow; frames 1"),
 			"scene 2 loaded", "level num main:1", "level num:2", "scene 2 loaded", "level num main:2", "scene 1 loaded");
+		string last = Run(Hud + string.Concat(Enumerable.Repeat("click gameManager next; frames 2; ", 8)));
+		InOrder(last, "level num main:8", "scene 1 loaded");
+		Assert.DoesNotContain("Exception", last);
 	}
 
 	[Fact]
@@ -287,10 +293,12 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void RestartAfterACrashLoadsTheSplashAndClearsGameOver() {
+	public void RestartOrTheMainMenuAfterACrashClearsGameOver() {
 		string[] shows = Shows(Run(Hud + "collide playercar0 heli1 5; frames 110; click playercar0 Restart; frames 1; show; " + Flying + "axis Vertical 1; frames 10; show"));
 		Assert.StartsWith("scene 0, timeScale 1", shows[0]);
 		Assert.DoesNotContain("  gameOverDailog ", shows[0]);
 		Assert.Equal(20, Vector(shows[1], "playercar0", 1)[0], 1);
+		string menu = Shows(Run(Hud + "collide playercar0 heli1 5; frames 110; click gameManager mainmenuShow; frames 2; " + Flying.Substring(Menu.Length) + "axis Vertical 1; frames 10; show"))[0];
+		Assert.Equal(20, Vector(menu, "playercar0", 1)[0], 1);
 	}
 }

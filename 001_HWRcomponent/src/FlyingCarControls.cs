@@ -173,9 +173,9 @@ public class FlyingCarControls : MonoBehaviour {
 		transform.Rotate(new Vector3(-2,transform.rotation.y,transform.rotation.z));
 	}
 	void OnCollisionEnter(Collision col) {
-		// Any contact with nonzero relative speed ends the game, except bullet hits and the one
+		// Any contact with nonzero relative speed ends the game once, except bullet hits and the one
 		// contact right after landing.
-		if (col.relativeVelocity.magnitude > 0 && !isStateChange && col.gameObject.tag!="Bullet")
+		if (col.relativeVelocity.magnitude > 0 && !isStateChange && col.gameObject.tag!="Bullet" && moveairplanenosoftrotate.gameover==0)
 		{
 			print ("collide to "+ col.gameObject.name + " "  + col.relativeVelocity.magnitude );
 			moveairplanenosoftrotate.gameover=1;

@@ -64,6 +64,7 @@ public class gameManager : MonoBehaviour {
 		helisToDestroy=0;
 		tanksToDestroy=0;
 		ringsToPassed=0;
+		moveairplanenosoftrotate.gameover=0;
 		Time.timeScale=1;
 		carsDestroyCount=0;
 		menu = MenuOptions.onStart;
@@ -298,7 +299,11 @@ public class gameManager : MonoBehaviour {
 	}
 
 	public void next (){
-		// No upper bound is checked; the next Start indexes levelObjects with this value.
+		// After the last level there is no next one, so it goes back to the main menu.
+		if(mainmenu.levelSelected>=levelObjects.Length){
+			mainmenuShow();
+			return;
+		}
 		mainmenu.levelSelected=mainmenu.levelSelected+1;
 		print("level num:"+mainmenu.levelSelected);
 		menu = MenuOptions.hud;

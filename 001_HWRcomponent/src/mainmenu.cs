@@ -21,9 +21,9 @@ public class mainmenu : MonoBehaviour {
 
 	void Start () {
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
-		// Locks every level from the cleared count onward; with levelsCleared at 2, levels 3 and
-		// later are locked.
-		for (int i= PlayerPrefs.GetInt("levelsCleared",0); i < levelLock.Length; i++) {
+		// Locks every level past the next one to play; levelLock[0] is level 1, so with
+		// levelsCleared at 2, levels 4 and later are locked.
+		for (int i= PlayerPrefs.GetInt("levelsCleared",0)+1; i < levelLock.Length; i++) {
 			levelLock[i].SetActive(true);
 		}
 		AdsManager.ShowBanner ();
