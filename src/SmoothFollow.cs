@@ -6,15 +6,15 @@ public class SmoothFollow : UnityEngine.MonoBehaviour {
     public float heightDamping;
     public float rotationDamping;
     public SmoothFollow() {
-        this.distance = (float)(10);
-        this.height = (float)(5);
-        this.heightDamping = (float)(2);
-        this.rotationDamping = (float)(3);
+        this.distance = 10;
+        this.height = 5;
+        this.heightDamping = 2;
+        this.rotationDamping = 3;
     }
     public virtual void LateUpdate() {
         // If the field is unset, it is looked up by tag on every frame until found; with no object
         // tagged "playercar" the lookup fails.
-        if ((!(bool)this.target)) {
+        if ((!this.target)) {
             this.target = UnityEngine.GameObject.FindGameObjectWithTag("playercar").transform;
         }
         float wantedRotationAngle = this.target.eulerAngles.y;
@@ -25,7 +25,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour {
         // LerpAngle takes the short way across the 0/360 wrap.
         currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, (this.rotationDamping * UnityEngine.Time.deltaTime));
         currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, (this.heightDamping * UnityEngine.Time.deltaTime));
-        global::UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler((float)(0), currentRotationAngle, (float)(0));
+        global::UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
         this.transform.position = this.target.position;
         // Steps back along the damped yaw only, so the camera trails behind the target's heading
         // but ignores its pitch and roll.
