@@ -5,8 +5,6 @@ public class groundtrigger : UnityEngine.MonoBehaviour {
     /// inside this trigger, 0 after it leaves.
     /// </summary>
     public static int triggered;
-    static groundtrigger() {
-    }
     public virtual void OnTriggerEnter(global::UnityEngine.Collider other) {
         // Any collider sets the flag, and a single exit clears it even if others are still inside.
         groundtrigger.triggered = 1;

@@ -15,8 +15,6 @@ public class moveairplanenosoftrotate : UnityEngine.MonoBehaviour {
     public static float brakeInput;
     public float uplift;
     public float airplaneangley;
-    static moveairplanenosoftrotate() {
-    }
     public virtual void Start() {
         global::moveairplanenosoftrotate.horInput = 0;
         global::moveairplanenosoftrotate.verInput = 0;
